@@ -3,10 +3,9 @@ using System.Configuration;
 using System.Drawing.Design;
 using System.ComponentModel;
 using System.Windows.Forms.Design;
-using Abaki.Common.Setting;
+using Talmevik.Common.Setting;
 using System.Drawing;
 using System.Xml.Serialization;
-using Excilys.ComponentModel;
 using System.Windows.Forms;
 
 namespace ClinNetSetting {

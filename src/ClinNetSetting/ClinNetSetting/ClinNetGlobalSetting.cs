@@ -818,7 +818,7 @@ namespace ClinNetSetting
         [Category("Immunisations Search"), DisplayName("Childhood")]
         [ApplicationScopedSetting()]
         [DefaultSettingValue("ACELLULAR DTP,AVAXIM,BCG,BOOSTRIX,BOOSTRIX IPV,CDT,COMVAX,DTPA/IPV,DTPa,DTPa-HepB,ENGERIX B,ENGERIX B(PAEDIATRIC),ENGERIX-B,H-B-VAX II,H-B-VAX II(ADULT),H-B-VAX II(PAEDIATRIC),HAVRIX JUNIOR,HAVRIX JUNIOR,HBVAX-II,HEP B,HEPATITIS A,HEPATITIS B,HEPB,HIB,HIB-HepB,HIBERIX,HIBTITER,INFANRIX,INFANRIX HEP B,INFANRIX HEP-B,INFANRIX HEXA,INFANRIX HIB,INFANRIX IPV,IPOL,IPV,LIQUID PEDVAXHIB,MENINGITEC,MMR,MMR-II,NEISVAC-C,OPV,PEDVAX,PNEUMOVAX,PNEUMOVAX 23,POLIO SABIN(ORAL),PREVENAR,PRIORIX,ROTARIX,ROTATEQ,SABIN,TRIPLE ANTIGEN,TWINRIX JUNIOR,VAQTA,VARIAX,VARIAX REFRIGERATED,VAXIGRIP JUNIOR,Varilrix,infanrix  -ipv,infanrix -ipv,infanrix-  ipv,infanrix- ipv,menjugate,neis Vac -c,neis vac c,neisvac c,varil rix, PREVENAR 13")]
-        [Editor(typeof(StringEditor), typeof(System.Drawing.Design.UITypeEditor))]
+        [Editor(typeof(System.ComponentModel.Design.MultilineStringEditor), typeof(System.Drawing.Design.UITypeEditor))]
         public string ChildrenImm
         {
             get { return (string)this["ChildrenImm"]; }
@@ -828,7 +828,7 @@ namespace ClinNetSetting
         [Category("Immunisations Search"), DisplayName("Over 65 / ATSI over 50")]
         [ApplicationScopedSetting()]
         [DefaultSettingValue("FLUARIX,FLUVAX,FLUVIRIN,INFLUENZA,INFLUENZA.,INFLUENZA^,INFLUVAC,PNEUMOVAX,PNEUMOVAX 23,VAXIGRIP")]
-        [Editor(typeof(StringEditor), typeof(System.Drawing.Design.UITypeEditor))]
+        [Editor(typeof(System.ComponentModel.Design.MultilineStringEditor), typeof(System.Drawing.Design.UITypeEditor))]
         public string Over65_ATSIOver50_Imm
         {
             get { return (string)this["Over65_ATSIOver50_Imm"]; }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Xml.Serialization;
-using ClinicCoreSetting;
 
 namespace ClinNetSetting
 {
@@ -12,7 +11,6 @@ namespace ClinNetSetting
     using System.Linq;
     using System.Text;
     using System.Xml.Serialization;
-    using ClinicCoreSetting;
 
     public class PneumococcalSearchCriteria
     {

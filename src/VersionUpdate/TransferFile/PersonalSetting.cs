@@ -13,7 +13,6 @@ using Talmevik.Common;
 using Talmevik.Common.BaseClass;
 using Talmevik.Common.CustomAttribute;
 using Talmevik.Common.Ultility;
-using Talmevik.Common.Utility;
 using System.Drawing.Design;
 
 using Microsoft.Win32;
@@ -1763,7 +1762,7 @@ namespace ClinNetSetting
             {
                 string name = string.Format("PersonalSetting_{0}.info", userGuid.ToString());
 
-                string userDocumentFolder = Talmevik.Core.Setting.RecallGlobalSetting.Instance.General_DocumentPath;
+                string userDocumentFolder = ClinNetGlobalSetting.Instance.General_DocumentPath;
                 string fileName = Path.Combine(userDocumentFolder, name);
 
                 if (File.Exists(fileName))
@@ -1784,7 +1783,7 @@ namespace ClinNetSetting
             try
             {
                 string name = string.Format("PersonalSetting_{0}.info", userId.ToString());
-                string userDocumentFolder = Talmevik.Core.Setting.RecallGlobalSetting.Instance.General_DocumentPath;
+                string userDocumentFolder = ClinNetGlobalSetting.Instance.General_DocumentPath;
                 string fileName = Path.Combine(userDocumentFolder, name);
                 string settingConfig = string.Empty;
                 if (File.Exists(fileName))

@@ -1,10 +1,6 @@
 using System;
 using System.Windows.Forms;
 
-using Abaki.Core;
-using Abaki.Common;
-using Abaki.Common.Controls;
-using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win;
 using ClinNetSetting;
 using System.Threading;
