@@ -1,7 +1,10 @@
 // Stand-in for the published PropertyGridEx control, which is not served here:
 // a PropertyGrid that hands out its own help labels and tool strip, with only the members the settings control calls.
+// Mono's PropertyGrid rebuilds its tool strip when the selected object changes; the items that callers added are put back.
 namespace PropertyGridEx
 {
+    using System;
+    using System.Collections.Generic;
     using System.Drawing;
     using System.Windows.Forms;
 
@@ -10,6 +13,7 @@ namespace PropertyGridEx
         private readonly Label _docCommentTitle;
         private readonly Label _docCommentDescription;
         private readonly ToolStrip _toolStrip;
+        private readonly List<ToolStripItem> _addedItems = new List<ToolStripItem>();
 
         public PropertyGridEx()
         {
@@ -18,6 +22,7 @@ namespace PropertyGridEx
                 if (child is ToolStrip)
                 {
                     this._toolStrip = (ToolStrip)child;
+                    this._toolStrip.ItemAdded += this.OnToolStripItemAdded;
                 }
                 foreach (Control grandChild in child.Controls)
                 {
@@ -31,6 +36,26 @@ namespace PropertyGridEx
                         this._docCommentDescription = label;
                     }
                 }
+            }
+        }
+
+        protected override void OnSelectedObjectsChanged(EventArgs e)
+        {
+            foreach (ToolStripItem item in this._addedItems)
+            {
+                if (!this._toolStrip.Items.Contains(item))
+                {
+                    this._toolStrip.Items.Add(item);
+                }
+            }
+            base.OnSelectedObjectsChanged(e);
+        }
+
+        private void OnToolStripItemAdded(object sender, ToolStripItemEventArgs e)
+        {
+            if (e.Item.GetType().DeclaringType != typeof(PropertyGrid) && !this._addedItems.Contains(e.Item))
+            {
+                this._addedItems.Add(e.Item);
             }
         }
 

@@ -1,5 +1,5 @@
 // Stand-in for the clinic's SQL Server: a small TDS server over SQLite, on 127.0.0.1, for the library's
-// SqlClient calls. Usage: mono SqlServer.exe PORT DATABASE_FILE SCHEMA_SQL
+// SqlClient calls. Usage: mono SqlServer.exe PORT DATABASE_FILE SCHEMA_SQL (port 0: a free one, which it prints)
 namespace SqlServer
 {
     using System;
@@ -36,7 +36,7 @@ namespace SqlServer
             StatementRunner runner = new StatementRunner(database);
             TcpListener listener = new TcpListener(IPAddress.Loopback, int.Parse(args[0]));
             listener.Start();
-            Console.WriteLine("listening on 127.0.0.1:" + args[0]);
+            Console.WriteLine("listening on 127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port);
             while (true)
             {
                 TcpClient client = listener.AcceptTcpClient();
