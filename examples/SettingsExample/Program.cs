@@ -20,7 +20,10 @@ namespace SettingsExample
 
             Form form = new Form();
             form.Text = "Settings";
+            form.AutoScaleMode = AutoScaleMode.Font;
             form.ClientSize = new System.Drawing.Size(438, 619);
+            // Mono's Form does not scale itself to its font as .NET Framework's does; the control's content does.
+            form.Scale(new System.Drawing.SizeF(form.CurrentAutoScaleDimensions.Width / 6F, form.CurrentAutoScaleDimensions.Height / 13F));
             form.Controls.Add(new CNLocalSettingCtrl { Dock = DockStyle.Fill });
             Application.Run(form);
         }

@@ -1,6 +1,7 @@
 // Stand-in for the published PropertyGridEx control, which is not served here:
 // a PropertyGrid that hands out its own help labels and tool strip, with only the members the settings control calls.
 // Mono's PropertyGrid rebuilds its tool strip when the selected object changes; the items that callers added are put back.
+// It also lays its tool strip out by docking, where .NET Framework's places it whatever its Dock: it stays docked at the top.
 namespace PropertyGridEx
 {
     using System;
@@ -23,6 +24,7 @@ namespace PropertyGridEx
                 {
                     this._toolStrip = (ToolStrip)child;
                     this._toolStrip.ItemAdded += this.OnToolStripItemAdded;
+                    this._toolStrip.DockChanged += this.OnToolStripDockChanged;
                 }
                 foreach (Control grandChild in child.Controls)
                 {
@@ -49,6 +51,11 @@ namespace PropertyGridEx
                 }
             }
             base.OnSelectedObjectsChanged(e);
+        }
+
+        private void OnToolStripDockChanged(object sender, EventArgs e)
+        {
+            this._toolStrip.Dock = DockStyle.Top;
         }
 
         private void OnToolStripItemAdded(object sender, ToolStripItemEventArgs e)
