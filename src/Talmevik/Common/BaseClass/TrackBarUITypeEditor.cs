@@ -20,18 +20,18 @@ namespace Talmevik.Common.BaseClass
         public override object EditValue(ITypeDescriptorContext context, IServiceProvider provider, object value)
         {
             IWindowsFormsEditorService service = provider == null ? null : (IWindowsFormsEditorService)provider.GetService(typeof(IWindowsFormsEditorService));
-            NumValueAttribute range = context == null || context.PropertyDescriptor == null ? null : (NumValueAttribute)context.PropertyDescriptor.Attributes[typeof(NumValueAttribute)];
-            if (service == null || range == null)
+            if (service == null)
             {
                 return value;
             }
+            NumValueAttribute range = (NumValueAttribute)context.PropertyDescriptor.Attributes[typeof(NumValueAttribute)];
 
             using (TrackBar trackBar = new TrackBar())
             {
                 trackBar.Minimum = range.MinValue;
                 trackBar.Maximum = range.MaxValue;
                 trackBar.TickFrequency = Math.Max(1, (range.MaxValue - range.MinValue) / 10);
-                trackBar.Value = Math.Min(range.MaxValue, Math.Max(range.MinValue, Convert.ToInt32(value)));
+                trackBar.Value = Convert.ToInt32(value);
                 service.DropDownControl(trackBar);
                 return Convert.ChangeType(trackBar.Value, value.GetType());
             }

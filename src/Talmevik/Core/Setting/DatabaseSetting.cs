@@ -21,12 +21,7 @@ namespace Talmevik.Core.Setting
 
         public string ConnectionString(eInitalCatalog catalog)
         {
-            ConnectionStringSettings setting = ConfigurationManager.ConnectionStrings[catalog.ToString()];
-            if (setting == null)
-            {
-                throw new ConfigurationErrorsException("No connection string named " + catalog + " in the application's configuration.");
-            }
-            return setting.ConnectionString;
+            return ConfigurationManager.ConnectionStrings[catalog.ToString()].ConnectionString;
         }
     }
 }
