@@ -62,7 +62,7 @@ namespace SqlServer
                     {
                         return data[0] != 0;
                     }
-                    return length == 1 ? data[0] : length == 2 ? BitConverter.ToInt16(data, 0) : length == 4 ? BitConverter.ToInt32(data, 0) : BitConverter.ToInt64(data, 0);
+                    return length == 4 ? BitConverter.ToInt32(data, 0) : BitConverter.ToInt64(data, 0);
                 case 0xE7:
                 case 0xEF:
                     int maxLength = this.UShort();

@@ -6,18 +6,10 @@ namespace SqlServer
     using System.Text.RegularExpressions;
     using Mono.Data.Sqlite;
 
-    public enum ColumnKind
-    {
-        Guid,
-        Int,
-        Bit,
-        Text
-    }
-
     public class Column
     {
         public string Name;
-        public ColumnKind Kind;
+        public bool IsGuid;
         public bool IsKey;
     }
 
@@ -68,7 +60,7 @@ namespace SqlServer
                             Column column;
                             if (!declared.TryGetValue(reader.GetName(i), out column))
                             {
-                                column = new Column { Name = reader.GetName(i), Kind = ColumnKind.Text };
+                                column = new Column { Name = reader.GetName(i) };
                             }
                             result.Columns.Add(column);
                         }
@@ -77,7 +69,7 @@ namespace SqlServer
                             object[] row = new object[reader.FieldCount];
                             for (int i = 0; i < row.Length; i++)
                             {
-                                row[i] = reader.IsDBNull(i) ? null : FromSqlite(reader.GetValue(i), result.Columns[i].Kind);
+                                row[i] = reader.IsDBNull(i) ? null : FromSqlite(reader.GetValue(i), result.Columns[i].IsGuid);
                             }
                             result.Rows.Add(row);
                         }
@@ -100,13 +92,9 @@ namespace SqlServer
             {
                 while (reader.Read())
                 {
-                    string type = Convert.ToString(reader["type"]).ToLowerInvariant();
-                    ColumnKind kind = type.Contains("uniqueidentifier") ? ColumnKind.Guid
-                        : type == "bit" ? ColumnKind.Bit
-                        : type.Contains("int") ? ColumnKind.Int
-                        : ColumnKind.Text;
                     string name = Convert.ToString(reader["name"]);
-                    columns[name] = new Column { Name = name, Kind = kind, IsKey = Convert.ToInt64(reader["pk"]) > 0 };
+                    bool isGuid = Convert.ToString(reader["type"]).Equals("uniqueidentifier", StringComparison.OrdinalIgnoreCase);
+                    columns[name] = new Column { Name = name, IsGuid = isGuid, IsKey = Convert.ToInt64(reader["pk"]) > 0 };
                 }
             }
             return columns;
@@ -129,19 +117,13 @@ namespace SqlServer
             return value;
         }
 
-        private static object FromSqlite(object value, ColumnKind kind)
+        private static object FromSqlite(object value, bool isGuid)
         {
-            switch (kind)
+            if (!isGuid)
             {
-                case ColumnKind.Guid:
-                    return value is Guid ? value : value is byte[] ? new Guid((byte[])value) : Guid.Parse(Convert.ToString(value));
-                case ColumnKind.Int:
-                    return Convert.ToInt64(value);
-                case ColumnKind.Bit:
-                    return Convert.ToBoolean(value);
-                default:
-                    return Convert.ToString(value, System.Globalization.CultureInfo.InvariantCulture);
+                return Convert.ToString(value, System.Globalization.CultureInfo.InvariantCulture);
             }
+            return value is Guid ? value : value is byte[] ? new Guid((byte[])value) : Guid.Parse(Convert.ToString(value));
         }
     }
 }

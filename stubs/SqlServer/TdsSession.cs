@@ -40,7 +40,10 @@ namespace SqlServer
                     {
                         case 0x12: this.PreLogin(); break;
                         case 0x10: this._writer.LoginAck(LoginDatabase(message)); break;
-                        case 0x01: this.Batch(Encoding.Unicode.GetString(message, SkipHeaders(message), message.Length - SkipHeaders(message))); break;
+                        case 0x01:
+                            string sql = Encoding.Unicode.GetString(message, SkipHeaders(message), message.Length - SkipHeaders(message));
+                            this.Execute(sql, new List<KeyValuePair<string, object>>(), false);
+                            break;
                         case 0x03: this.RemoteProcedureCall(message); break;
                         default:
                             this._writer.Error("Unsupported TDS message type " + type);
@@ -126,11 +129,6 @@ namespace SqlServer
         private static int SkipHeaders(byte[] message)
         {
             return (int)BitConverter.ToUInt32(message, 0);
-        }
-
-        private void Batch(string sql)
-        {
-            this.Execute(sql, new List<KeyValuePair<string, object>>(), false);
         }
 
         private string ApplyLeadingSetOptions(string sql)

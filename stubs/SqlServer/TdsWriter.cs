@@ -56,25 +56,16 @@ namespace SqlServer
 
         public void LoginAck(string database)
         {
-            byte[] envDatabase = Token(w => { w.Byte(1); w.BVarChar(database); w.BVarChar(string.Empty); });
-            byte[] envCollation = Token(w => { w.Byte(7); w.Byte(Collation.Length); w.Bytes(Collation); w.Byte(0); });
-            byte[] envPacketSize = Token(w => { w.Byte(4); w.BVarChar(PacketSize.ToString()); w.BVarChar(PacketSize.ToString()); });
-            foreach (byte[] env in new[] { envDatabase, envCollation, envPacketSize })
-            {
-                this.Byte(0xE3);
-                this.UShort(env.Length);
-                this.Bytes(env);
-            }
-            byte[] ack = Token(w =>
+            this.LengthPrefixed(0xE3, w => { w.Byte(1); w.BVarChar(database); w.BVarChar(string.Empty); });
+            this.LengthPrefixed(0xE3, w => { w.Byte(7); w.Byte(Collation.Length); w.Bytes(Collation); w.Byte(0); });
+            this.LengthPrefixed(0xE3, w => { w.Byte(4); w.BVarChar(PacketSize.ToString()); w.BVarChar(PacketSize.ToString()); });
+            this.LengthPrefixed(0xAD, w =>
             {
                 w.Byte(1);
                 w.Bytes(new byte[] { 0x74, 0x00, 0x00, 0x04 });
                 w.BVarChar("SqlServer stand-in");
                 w.Bytes(new byte[] { 12, 0, 0, 0 });
             });
-            this.Byte(0xAD);
-            this.UShort(ack.Length);
-            this.Bytes(ack);
             this.Done(0xFD, 0, 0, 0);
         }
 
@@ -86,12 +77,16 @@ namespace SqlServer
             {
                 this.UInt(0);
                 this.UShort(0x0009);
-                switch (column.Kind)
+                if (column.IsGuid)
                 {
-                    case ColumnKind.Guid: this.Byte(0x24); this.Byte(16); break;
-                    case ColumnKind.Int: this.Byte(0x26); this.Byte(8); break;
-                    case ColumnKind.Bit: this.Byte(0x68); this.Byte(1); break;
-                    default: this.Byte(0xE7); this.UShort(0xFFFF); this.Bytes(Collation); break;
+                    this.Byte(0x24);
+                    this.Byte(16);
+                }
+                else
+                {
+                    this.Byte(0xE7);
+                    this.UShort(0xFFFF);
+                    this.Bytes(Collation);
                 }
                 this.BVarChar(column.Name);
             }
@@ -99,10 +94,7 @@ namespace SqlServer
             {
                 return;
             }
-            byte[] tableName = Token(w => { w.Byte(1); w.UsVarChar(result.Table); });
-            this.Byte(0xA4);
-            this.UShort(tableName.Length);
-            this.Bytes(tableName);
+            this.LengthPrefixed(0xA4, w => { w.Byte(1); w.UsVarChar(result.Table); });
             this.Byte(0xA5);
             this.UShort(result.Columns.Count * 3);
             for (int i = 0; i < result.Columns.Count; i++)
@@ -118,20 +110,25 @@ namespace SqlServer
             this.Byte(0xD1);
             for (int i = 0; i < row.Length; i++)
             {
-                object value = row[i];
-                switch (result.Columns[i].Kind)
+                if (!result.Columns[i].IsGuid)
                 {
-                    case ColumnKind.Guid: this.Nullable(value == null ? null : ((Guid)value).ToByteArray()); break;
-                    case ColumnKind.Int: this.Nullable(value == null ? null : BitConverter.GetBytes((long)value)); break;
-                    case ColumnKind.Bit: this.Nullable(value == null ? null : new[] { (byte)((bool)value ? 1 : 0) }); break;
-                    default: this.PartiallyLengthPrefixed((string)value); break;
+                    this.PartiallyLengthPrefixed((string)row[i]);
+                }
+                else if (row[i] == null)
+                {
+                    this.Byte(0);
+                }
+                else
+                {
+                    this.Byte(16);
+                    this.Bytes(((Guid)row[i]).ToByteArray());
                 }
             }
         }
 
         public void Error(string message)
         {
-            byte[] error = Token(w =>
+            this.LengthPrefixed(0xAA, w =>
             {
                 w.UInt(50000);
                 w.Byte(1);
@@ -141,9 +138,6 @@ namespace SqlServer
                 w.BVarChar(string.Empty);
                 w.UInt(1);
             });
-            this.Byte(0xAA);
-            this.UShort(error.Length);
-            this.Bytes(error);
         }
 
         public void ReturnStatus(int value)
@@ -179,15 +173,6 @@ namespace SqlServer
             stream.Flush();
         }
 
-        private void Nullable(byte[] value)
-        {
-            this.Byte(value == null ? 0 : value.Length);
-            if (value != null)
-            {
-                this.Bytes(value);
-            }
-        }
-
         private void PartiallyLengthPrefixed(string value)
         {
             if (value == null)
@@ -205,11 +190,13 @@ namespace SqlServer
             this.UInt(0);
         }
 
-        private static byte[] Token(Action<TdsWriter> write)
+        private void LengthPrefixed(int token, Action<TdsWriter> write)
         {
             TdsWriter writer = new TdsWriter();
             write(writer);
-            return writer._buffer.ToArray();
+            this.Byte(token);
+            this.UShort((int)writer._buffer.Length);
+            this.Bytes(writer._buffer.ToArray());
         }
     }
 }
