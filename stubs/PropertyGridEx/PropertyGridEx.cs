@@ -2,6 +2,9 @@
 // a PropertyGrid that hands out its own help labels and tool strip, with only the members the settings control calls.
 // Mono's PropertyGrid rebuilds its tool strip when the selected object changes; the items that callers added are put back.
 // It also lays its tool strip out by docking, where .NET Framework's places it whatever its Dock: it stays docked at the top.
+// Mono scales the inner parts of its PropertyGrid (the grid view, the help labels) a second time, after their container
+// has fitted them to its new size: after each layout each is cut back to its container, keeping on its right and bottom
+// the margin it has on its left.
 namespace PropertyGridEx
 {
     using System;
@@ -51,6 +54,20 @@ namespace PropertyGridEx
                 }
             }
             base.OnSelectedObjectsChanged(e);
+        }
+
+        protected override void OnLayout(LayoutEventArgs levent)
+        {
+            base.OnLayout(levent);
+            foreach (Control part in this.Controls)
+            {
+                foreach (Control inner in part.Controls)
+                {
+                    inner.Size = new Size(
+                        Math.Min(inner.Width, part.ClientSize.Width - 2 * inner.Left),
+                        Math.Min(inner.Height, part.ClientSize.Height - inner.Top - inner.Left));
+                }
+            }
         }
 
         private void OnToolStripDockChanged(object sender, EventArgs e)

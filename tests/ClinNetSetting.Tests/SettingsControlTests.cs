@@ -19,9 +19,12 @@ namespace ClinNetSetting.Tests
 
         private static Form ShowControl()
         {
-            // As the example does: a culture whose date format the control may change.
+            // As the example does: a culture whose date format the control may change, a form scaled to its font.
             Thread.CurrentThread.CurrentCulture = (CultureInfo)CultureInfo.InvariantCulture.Clone();
             Form form = new Form();
+            form.AutoScaleMode = AutoScaleMode.Font;
+            form.ClientSize = new System.Drawing.Size(438, 619);
+            form.Scale(new System.Drawing.SizeF(form.CurrentAutoScaleDimensions.Width / 6F, form.CurrentAutoScaleDimensions.Height / 13F));
             form.Controls.Add(new CNLocalSettingCtrl { Dock = DockStyle.Fill });
             form.Show();
             Application.DoEvents();
@@ -33,6 +36,18 @@ namespace ClinNetSetting.Tests
             using (RegistryKey key = Registry.CurrentUser.CreateSubKey(@"Software\Talmevik\Pracnet"))
             {
                 return key.GetValue(name);
+            }
+        }
+
+        private static void AssertWithin(Control parent)
+        {
+            foreach (Control child in parent.Controls)
+            {
+                if (child.Visible)
+                {
+                    Assert.True(parent.ClientRectangle.Contains(child.Bounds), child.GetType().Name + " " + child.Bounds + " runs past " + parent.GetType().Name + " " + parent.ClientRectangle);
+                    AssertWithin(child);
+                }
             }
         }
 
@@ -59,6 +74,8 @@ namespace ClinNetSetting.Tests
                 {
                     tabs.SelectedTab = page;
                     Assert.Same(page, save.Parent);
+                    Application.DoEvents();
+                    AssertWithin(page.Controls.OfType<PropertyGrid>().Single());
                 }
             }
         }
