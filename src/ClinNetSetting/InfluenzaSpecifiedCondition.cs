@@ -74,7 +74,7 @@ namespace ClinNetSetting
             }
             if (this.ChronicNeurologicalDisease)
             {
-                builder3.AppendLine(" OR History_Code LIKE 'N99%' OR History_Code LIKE 'N86%' OR History_Code LIKE 'N81%' OR History_Code LIKE 'N18%' OR History_Code LIKE 'N07%' OR History_Code LIKE 'N88%' OR History_Code LIKE 'P74%' OR History_Code LIKE 'P75%' OR History_Code LIKE 'P76%' OR History_Code LIKE 'P79%' OR History_Code LIKE 'P99007' OR History_Code LIKE 'P99009'\r\n                OR History_Code LIKE 'asth%'  OR History_Code = 'mults'  OR History_Code = 'quadp'  OR History_Code = 'hemip'  OR History_Code = 'pals@leg'  OR History_Code = 'conv'  OR History_Code LIKE 'inju.spin@cord%'  OR History_Code LIKE 'epil%' ");
+                builder3.AppendLine(" OR History_Code LIKE 'N99%' OR History_Code LIKE 'N86%' OR History_Code LIKE 'N81%' OR History_Code LIKE 'N18%' OR History_Code LIKE 'N07%' OR History_Code LIKE 'N88%' OR History_Code LIKE 'P74%' OR History_Code LIKE 'P75%' OR History_Code LIKE 'P76%' OR History_Code LIKE 'P79%' OR History_Code LIKE 'P99007' OR History_Code LIKE 'P99009'\r\n                OR History_Code = 'mults'  OR History_Code = 'quadp'  OR History_Code = 'hemip'  OR History_Code = 'pals@leg'  OR History_Code = 'conv'  OR History_Code LIKE 'inju.spin@cord%'  OR History_Code LIKE 'epil%' ");
                 builder4.AppendLine(" AND (History_Code != 'epil@feve') ");
             }
             if (this.ChronicRenalDiseases)

@@ -1,8 +1,10 @@
 namespace ClinNetSetting.Tests
 {
     using System;
+    using System.Collections;
     using System.Drawing;
     using System.IO;
+    using System.Runtime.Serialization.Formatters.Binary;
     using Xunit;
 
     public class ScriptPrintSetupTests
@@ -36,6 +38,17 @@ namespace ClinNetSetting.Tests
 
             Assert.Equal(0, setup.LeftMarginHorizontally);
             Assert.False(setup.SeparateResults);
+
+            using (MemoryStream stream = new MemoryStream())
+            {
+                new BinaryFormatter().Serialize(stream, new ArrayList { "not page settings" });
+                ClinNetSetting.Instance.ScriptPrintSetup = "<ScriptPrintSetup><LeftMarginHorizontally>5</LeftMarginHorizontally><PageSettings>"
+                    + Convert.ToBase64String(stream.ToArray()) + "</PageSettings></ScriptPrintSetup>";
+            }
+            setup = ScriptPrintSetup.Load();
+
+            Assert.Equal(0, setup.LeftMarginHorizontally);
+            Assert.Equal(79, setup.LetterPrinteSetting.Margins.Left);
         }
 
         [Fact]

@@ -57,6 +57,7 @@ namespace ClinNetSetting.Tests
             Assert.Contains("AND (Active = 1) AND ( History_Code LIKE 'N99%'", sql);
             Assert.Contains("History_Code != 'epil@feve'", sql);
             Assert.DoesNotContain("R96%", sql);
+            Assert.DoesNotContain("asth", sql);
             Assert.DoesNotContain("CN_TRX", sql);
             Assert.Contains("History_Code = 'GBS'", sql);
             Assert.DoesNotContain("'%EGG%'", sql);

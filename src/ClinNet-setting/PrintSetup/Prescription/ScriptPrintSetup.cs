@@ -8,6 +8,7 @@ using System.Drawing;
 using System.Drawing.Design;
 using System.Drawing.Printing;
 using System.IO;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Xml;
 using System.Xml.Serialization;
@@ -74,7 +75,7 @@ namespace ClinNetSetting
     public object ObjectFromByteArray(byte[] arr)
     {
       object obj = null;
-      obj = new BinaryFormatter().Deserialize(new MemoryStream(arr));
+      obj = new BinaryFormatter { Binder = new PrintSetupSerializationBinder() }.Deserialize(new MemoryStream(arr));
       return obj;
     }
 
@@ -213,6 +214,7 @@ namespace ClinNetSetting
         if (value != null)
         {
           BinaryFormatter bf = new BinaryFormatter();
+          bf.Binder = new PrintSetupSerializationBinder();
           object result = bf.Deserialize(new MemoryStream(value));
           FontSettings = (Font)result;
         }
@@ -467,6 +469,22 @@ namespace ClinNetSetting
         throw new InvalidOperationException("Not a rdp session");
 
       return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, string.Format("{0}_PrinterConfig.xml", filename));
+    }
+
+    /// <summary>
+    /// Only lets the stored page settings and font data resolve to the types they are made of.
+    /// </summary>
+    private sealed class PrintSetupSerializationBinder : SerializationBinder
+    {
+      public override Type BindToType(string assemblyName, string typeName)
+      {
+        if (typeName == typeof(List<PageSettings>).FullName)
+          return typeof(List<PageSettings>);
+        Type type = typeof(PageSettings).Assembly.GetType(typeName);
+        if (type != null && (type.Namespace == typeof(PageSettings).Namespace || type == typeof(Font) || type == typeof(FontStyle) || type == typeof(GraphicsUnit)))
+          return type;
+        throw new SerializationException("Unexpected type in print setup data: " + typeName);
+      }
     }
   }
 }
