@@ -13,7 +13,7 @@ namespace ClinNetSetting
         public bool ATSI_Over15 { get; set; }
 
         public bool HasChecked =>
-            (((this.Over65 || this.ATSI_Over15) || this.Pregnant) || this.Over6Months_SpecifiedConditions);
+            this.Over65 || this.ATSI_Over15 || this.Pregnant || this.Over6Months_SpecifiedConditions;
 
         public bool NeedSpecifiedCondition =>
             this.Over6Months_SpecifiedConditions;

@@ -40,35 +40,35 @@ namespace ClinNetSetting
 
         public string ToSQLString()
         {
-            StringBuilder builder1 = new StringBuilder();
+            StringBuilder sqlString = new StringBuilder();
             if (this.IsValid())
             {
-                builder1.AppendLine("SELECT DISTINCT patient.ContactGUID, patient.SurName, patient.FirstName, patient.StreetAddress, patient.Suburb, patient.Postcode, patient.Dob, patient.Sex, patient.HomePhone, patient.WorkPhone, patient.Mobile, patient.FileNum\r\n\t\t\tFROM dbo.CORE_QUICK_SEARCH_PATIENT_MORE patient WHERE  Dob IS NOT NULL AND patient.DateArchived is null AND patient.DateDeceased IS NULL ");
-                builder1.AppendLine(this.Exclusions.ToSQLString());
+                sqlString.AppendLine("SELECT DISTINCT patient.ContactGUID, patient.SurName, patient.FirstName, patient.StreetAddress, patient.Suburb, patient.Postcode, patient.Dob, patient.Sex, patient.HomePhone, patient.WorkPhone, patient.Mobile, patient.FileNum\r\n\t\t\tFROM dbo.CORE_QUICK_SEARCH_PATIENT_MORE patient WHERE  Dob IS NOT NULL AND patient.DateArchived is null AND patient.DateDeceased IS NULL ");
+                sqlString.AppendLine(this.Exclusions.ToSQLString());
                 if (this.PatientGUID != Guid.Empty)
                 {
-                    builder1.Append(string.Format(" AND ContactGUID = '{0}' ", this.PatientGUID.ToString()));
+                    sqlString.Append(string.Format(" AND ContactGUID = '{0}' ", this.PatientGUID.ToString()));
                 }
-                StringBuilder builder2 = new StringBuilder();
+                StringBuilder itemsString = new StringBuilder();
                 if (this.RiskGroup.Over65)
                 {
-                    builder2.AppendLine(" UNION SELECT DISTINCT ContactGUID AS PatientGuid FROM dbo.CORE_QUICK_SEARCH_PATIENT_MORE WHERE  patient.ContactGUID = ContactGUID AND\r\n\t\t            (DATEDIFF(yy, isnull(DOB, getdate()), GETDATE()) - CASE \r\n\t\t            WHEN MONTH(isnull(DOB, getdate())) > MONTH(GETDATE()) THEN 1 ELSE CASE \r\n\t\t            WHEN MONTH(isnull(DOB, getdate())) = MONTH(GETDATE()) AND DAY(isnull(DOB, getdate())) > DAY(GETDATE()) \r\n\t\t            THEN 1 ELSE 0 END END) >= 65  ");
+                    itemsString.AppendLine(" UNION SELECT DISTINCT ContactGUID AS PatientGuid FROM dbo.CORE_QUICK_SEARCH_PATIENT_MORE WHERE  patient.ContactGUID = ContactGUID AND\r\n\t\t            (DATEDIFF(yy, isnull(DOB, getdate()), GETDATE()) - CASE \r\n\t\t            WHEN MONTH(isnull(DOB, getdate())) > MONTH(GETDATE()) THEN 1 ELSE CASE \r\n\t\t            WHEN MONTH(isnull(DOB, getdate())) = MONTH(GETDATE()) AND DAY(isnull(DOB, getdate())) > DAY(GETDATE()) \r\n\t\t            THEN 1 ELSE 0 END END) >= 65  ");
                 }
                 if (this.RiskGroup.ATSI_Over15)
                 {
-                    builder2.AppendLine(" UNION SELECT DISTINCT ContactGUID AS PatientGuid FROM dbo.CORE_QUICK_SEARCH_PATIENT_MORE WHERE  patient.ContactGUID = ContactGUID AND\r\n\t\t(TSI = 1 OR Aboriginal = 1) \r\n\t\t AND (DATEDIFF(yy, isnull(DOB, getdate()), GETDATE()) - CASE WHEN MONTH(isnull(DOB, getdate())) > MONTH(GETDATE()) \r\n\t\t THEN 1 ELSE CASE WHEN MONTH(isnull(DOB, getdate())) = MONTH(GETDATE()) AND DAY(isnull(DOB, getdate())) > DAY(GETDATE()) \r\n\t\t THEN 1 ELSE 0 END END) >= 15 ");
+                    itemsString.AppendLine(" UNION SELECT DISTINCT ContactGUID AS PatientGuid FROM dbo.CORE_QUICK_SEARCH_PATIENT_MORE WHERE  patient.ContactGUID = ContactGUID AND\r\n\t\t(TSI = 1 OR Aboriginal = 1) \r\n\t\t AND (DATEDIFF(yy, isnull(DOB, getdate()), GETDATE()) - CASE WHEN MONTH(isnull(DOB, getdate())) > MONTH(GETDATE()) \r\n\t\t THEN 1 ELSE CASE WHEN MONTH(isnull(DOB, getdate())) = MONTH(GETDATE()) AND DAY(isnull(DOB, getdate())) > DAY(GETDATE()) \r\n\t\t THEN 1 ELSE 0 END END) >= 15 ");
                 }
                 if (this.RiskGroup.Over6Months_SpecifiedConditions)
                 {
-                    builder2.AppendLine(string.Format(" UNION SELECT DISTINCT ContactGUID AS PatientGuid FROM dbo.CORE_QUICK_SEARCH_PATIENT_MORE WHERE  patient.ContactGUID = ContactGUID AND (DATEDIFF(m, isnull(DOB, getdate()), GETDATE()) - CASE WHEN DAY(isnull(DOB, getdate())) > DAY(GETDATE()) THEN 1 ELSE 0 END) >= 6 AND ContactGuid IN ({0})", this.SpecifiedConditions.ToSQLString()));
+                    itemsString.AppendLine(string.Format(" UNION SELECT DISTINCT ContactGUID AS PatientGuid FROM dbo.CORE_QUICK_SEARCH_PATIENT_MORE WHERE  patient.ContactGUID = ContactGUID AND (DATEDIFF(m, isnull(DOB, getdate()), GETDATE()) - CASE WHEN DAY(isnull(DOB, getdate())) > DAY(GETDATE()) THEN 1 ELSE 0 END) >= 6 AND ContactGuid IN ({0})", this.SpecifiedConditions.ToSQLString()));
                 }
                 if (this.RiskGroup.Pregnant)
                 {
-                    builder2.AppendLine(" UNION \r\n     SELECT DISTINCT PatientGuid FROM CN_TPatient_Clinical \r\n     WHERE patient.ContactGUID = PatientGUID AND DeletedDate IS NULL AND Pregnancy_Date IS NOT NULL ");
+                    itemsString.AppendLine(" UNION \r\n     SELECT DISTINCT PatientGuid FROM CN_TPatient_Clinical \r\n     WHERE patient.ContactGUID = PatientGUID AND DeletedDate IS NULL AND Pregnancy_Date IS NOT NULL ");
                 }
-                builder1.AppendLine(string.Format(" AND Exists ({0})", builder2.ToString().Remove(0, 6)));
+                sqlString.AppendLine(string.Format(" AND Exists ({0})", itemsString.ToString().Remove(0, 6)));
             }
-            return builder1.ToString();
+            return sqlString.ToString();
         }
     }
 }

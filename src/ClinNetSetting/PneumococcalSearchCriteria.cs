@@ -6,12 +6,6 @@ using System.Xml.Serialization;
 
 namespace ClinNetSetting
 {
-    using System;
-    using System.Collections.Generic;
-    using System.Linq;
-    using System.Text;
-    using System.Xml.Serialization;
-
     public class PneumococcalSearchCriteria
     {
         public PneumococcalRiskGroup RiskGroup { get; set; }

@@ -74,9 +74,7 @@ namespace ClinNetSetting
 
     public object ObjectFromByteArray(byte[] arr)
     {
-      object obj = null;
-      obj = new BinaryFormatter { Binder = new PrintSetupSerializationBinder() }.Deserialize(new MemoryStream(arr));
-      return obj;
+      return new BinaryFormatter { Binder = new PrintSetupSerializationBinder() }.Deserialize(new MemoryStream(arr));
     }
 
     [Browsable(false)]
