@@ -147,7 +147,7 @@ namespace ClinNetSetting
 
         private bool ValidateCustomerID(string value)
         {
-            string patern = @"^[A-Z, a-z]{3}\d{5}";
+            string patern = @"^[A-Za-z]{3}\d{5}$";
             Regex regexCustomerID = new Regex(patern);
             return regexCustomerID.IsMatch(value);
         }

@@ -494,9 +494,6 @@ namespace ClinNetSetting
                         bin.Serialize(bStream, value);
                         BinaryProgressFont = bStream.ToArray();
                     }
-                    catch
-                    {
-                    }
                     finally
                     {
                         bStream.Close();
@@ -1482,10 +1479,10 @@ namespace ClinNetSetting
         /// <returns>Key Assign.</returns>
         private static object GetRegKeyValue(string name)
         {
-            RegistryKey key = Registry.CurrentUser;
-            key = key.CreateSubKey(@"Software\Talmevik\Pracnet");
-
-            return key.GetValue(name);
+            using (RegistryKey key = Registry.CurrentUser.CreateSubKey(@"Software\Talmevik\Pracnet"))
+            {
+                return key.GetValue(name);
+            }
         }
 
         /// <summary>

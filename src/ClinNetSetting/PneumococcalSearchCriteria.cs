@@ -338,7 +338,7 @@ namespace ClinNetSetting
                     AND (DATEDIFF(yy, isnull([DateTime], getdate()), GETDATE()) - 
                     CASE WHEN MONTH(isnull([DateTime], getdate())) > MONTH(GETDATE()) THEN 1 
                     ELSE CASE WHEN MONTH(isnull([DateTime], getdate())) = MONTH(GETDATE()) 
-                    AND DAY(isnull([DateTime], getdate())) >= DAY(GETDATE()) THEN 1 ELSE 0 END END)  < 5 
+                    AND DAY(isnull([DateTime], getdate())) > DAY(GETDATE()) THEN 1 ELSE 0 END END)  < 5 
                     AND TYPE LIKE '%PNEUMOVAX%' AND TYPE NOT LIKE '%DECLINED%' )");
             }
 

@@ -54,6 +54,8 @@ namespace ClinNetSetting.Tests
             ClinNetGlobalSetting setting = ClinNetGlobalSetting.Instance;
             setting.MedClaimsCustomerID = "ABC12345";
             setting.MedClaimsCustomerID = "12345ABC";
+            setting.MedClaimsCustomerID = "ABC123456";
+            setting.MedClaimsCustomerID = "AB 12345";
 
             Assert.Equal("ABC12345", setting.MedClaimsCustomerID);
         }

@@ -88,11 +88,14 @@ namespace ClinNetSetting.Tests
             {
                 key.SetValue("SummaryTabVisible", "False");
                 key.SetValue("InterationSeverity", "3");
-                try
-                {
-                    PersonalSetting.UserId = user;
-                }
-                finally
+            }
+            try
+            {
+                PersonalSetting.UserId = user;
+            }
+            finally
+            {
+                using (RegistryKey key = Registry.CurrentUser.CreateSubKey(@"Software\Talmevik\Pracnet"))
                 {
                     key.DeleteValue("SummaryTabVisible");
                     key.DeleteValue("InterationSeverity");

@@ -108,6 +108,7 @@ namespace ClinNetSetting.Tests
             criteria.SpecifiedConditions.CSFLeak = true;
             criteria.SpecifiedConditions.ImpairedImmunity = true;
             criteria.Exclusions.Declined_Pneumovax23 = true;
+            criteria.Exclusions.With_Pneumovax23_In_Last_5years = true;
             criteria.PatientGUID = Guid.NewGuid();
 
             string sql = criteria.ToSQLString();
@@ -122,6 +123,7 @@ namespace ClinNetSetting.Tests
             Assert.Contains("History_Code LIKE 'B90%'", sql);
             Assert.DoesNotContain("abus@alco", sql);
             Assert.Contains("TYPE LIKE '%DECLINED%' AND TYPE LIKE '%PNEUMOVAX%'", sql);
+            Assert.Contains("AND DAY(isnull([DateTime], getdate())) > DAY(GETDATE()) THEN 1 ELSE 0 END END)  < 5", sql);
             Assert.DoesNotContain("CN_TREACTION", sql);
             Assert.DoesNotContain("HAVING COUNT", sql);
             Assert.Contains(string.Format("AND ContactGUID = '{0}'", criteria.PatientGUID), sql);
